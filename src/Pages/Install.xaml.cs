@@ -42,6 +42,13 @@ namespace IxmeRio.Pages
         {
             var mainWindow = Application.Current.MainWindow as MainWindow;
             
+            // A failed or cancelled download leaves no whole archive: stay here, "Отмена" closes.
+            if (e.Error != null || e.Cancelled)
+            {
+                processname.Content = "Ошибка загрузки";
+                return;
+            }
+            
             string localeDirectory =
                 Path.Combine(mainWindow.installpath, "locales");
             string packagesDirectory = Path.Combine(mainWindow.installpath, "packages");
