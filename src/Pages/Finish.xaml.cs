@@ -72,7 +72,7 @@ namespace IxmeRio.Pages
         {
             checkBox1.IsChecked = false;
             var mainWindow = Application.Current.MainWindow as MainWindow;
-            mainWindow.startafterinstall = true;
+            mainWindow.startafterinstall = false;
         }
 
         private void checkBox_Checked_2(object sender, RoutedEventArgs e)
@@ -91,7 +91,7 @@ namespace IxmeRio.Pages
         {
             checkBox2.IsChecked = false;
             var mainWindow = Application.Current.MainWindow as MainWindow;
-            mainWindow.deletetempfiles = true;
+            mainWindow.deletetempfiles = false;
         }
     }
 }
