@@ -124,7 +124,7 @@ namespace IxmeRio.Pages
             downloadinfo.Content = ((e.TotalBytesToReceive/1048576) * progress / 100).ToString() + 
                                    "/" + (e.TotalBytesToReceive/1048576).ToString() + " Мб";
             InstallProgressBar.Value = progress;
-            downloadspeed.Content = (progress).ToString() + "%";
+            downloadpercent.Content = (progress).ToString() + "%";
         }
 
         private void rdStopInstall_Click(object sender, RoutedEventArgs e)
