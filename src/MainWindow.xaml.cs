@@ -9,7 +9,7 @@ namespace IxmeRio
 {
     public partial class MainWindow : Window
     {
-        private readonly DoubleAnimation _oa;
+        private readonly DoubleAnimation _fadeInAnimation;
 
         public bool createdesktopicon = true;
         public bool installdirectxandvisuals = true;
@@ -21,11 +21,11 @@ namespace IxmeRio
         {
             InitializeComponent();
             frameContent.Navigate(new License());
-            _oa = new DoubleAnimation();
-            _oa.From = 0;
-            _oa.To = 1;
-            _oa.AutoReverse = false;
-            _oa.Duration = new Duration(TimeSpan.FromMilliseconds(800));
+            _fadeInAnimation = new DoubleAnimation();
+            _fadeInAnimation.From = 0;
+            _fadeInAnimation.To = 1;
+            _fadeInAnimation.AutoReverse = false;
+            _fadeInAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(800));
         }
 
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -35,14 +35,14 @@ namespace IxmeRio
 
         private void MainWindow_OnLoaded(object sender, RoutedEventArgs e)
         {
-            BeginAnimation(OpacityProperty, _oa);
+            BeginAnimation(OpacityProperty, _fadeInAnimation);
             HideSplashScreen();
         }
 
         public async void HideSplashScreen()
         {
             await Task.Delay(2000);
-            MainWindowGrid.BeginAnimation(OpacityProperty, _oa);
+            MainWindowGrid.BeginAnimation(OpacityProperty, _fadeInAnimation);
         }
     }
 }

@@ -42,21 +42,21 @@ namespace IxmeRio.Pages
             // Cancelling the dialog leaves the earlier install path and button text as they were.
             if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string sp="";
+                string subfolder="";
                 // The chosen folder may already end in a separator, as a drive root does, so only
                 // one backslash is added. "C:\Games" becomes "C:\Games\EvolveLauncher\" and "D:\"
                 // becomes "D:\EvolveLauncher\". The result always ends in a backslash.
                 if (folderBrowserDialog1.SelectedPath.EndsWith(@"\") == true)
                 {
-                    sp = @"EvolveLauncher\";
+                    subfolder = @"EvolveLauncher\";
                 }
                 else
                 {
-                    sp = @"\EvolveLauncher\";
+                    subfolder = @"\EvolveLauncher\";
                 }
-                btnPath.Content = folderBrowserDialog1.SelectedPath + sp;
+                btnPath.Content = folderBrowserDialog1.SelectedPath + subfolder;
                 MainWindow mw = System.Windows.Application.Current.MainWindow as MainWindow;
-                mw.installpath = folderBrowserDialog1.SelectedPath + sp;
+                mw.installpath = folderBrowserDialog1.SelectedPath + subfolder;
             }
         }
 
