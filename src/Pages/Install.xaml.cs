@@ -21,12 +21,9 @@ namespace IxmeRio.Pages
         private void Download()
         {
             var mainWindow = Application.Current.MainWindow as MainWindow;
-            string localPath =
-                mainWindow.installpath;
-            
-            if (!Directory.Exists(localPath))
+            if (!Directory.Exists(mainWindow.installpath))
             {
-                Directory.CreateDirectory(localPath);
+                Directory.CreateDirectory(mainWindow.installpath);
             }
             
             WebClient client = new WebClient();
@@ -124,7 +121,7 @@ namespace IxmeRio.Pages
             downloadinfo.Content = ((e.TotalBytesToReceive/1048576) * progress / 100).ToString() + 
                                    "/" + (e.TotalBytesToReceive/1048576).ToString() + " Мб";
             InstallProgressBar.Value = progress;
-            downloadpercent.Content = (progress).ToString() + "%";
+            downloadpercent.Content = progress.ToString() + "%";
         }
 
         private void rdStopInstall_Click(object sender, RoutedEventArgs e)
